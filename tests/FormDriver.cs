@@ -27,6 +27,62 @@ namespace GANGPROX.Tests
 			Get<Button>(button).PerformClick();
 		}
 
+		/// <summary>
+		/// Clicks the button; when the file dialog it opens is up, types the path into it and clicks
+		/// Open, or clicks Cancel for a null path.
+		/// </summary>
+		public void ClickAndChoose(string button, string path)
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f.GetType().Name != "DialogForm") continue;
+					foreach (Control c in All(f))
+						if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown && path != null)
+							c.Text = path;
+					foreach (Control c in All(f))
+						if (c is Button && c.Text == (path == null ? "Cancel" : "Open"))
+						{
+							timer.Stop();
+							((Button)c).PerformClick();
+							return;
+						}
+				}
+			};
+			timer.Start();
+			Click(button);
+			timer.Stop();
+		}
+
+		/// <summary>
+		/// Picks an entry of a combo as a user does, raising SelectionChangeCommitted.
+		/// </summary>
+		public void Pick(string combo, string item)
+		{
+			var c = Get<ComboBox>(combo);
+			c.SelectedIndex = c.Items.IndexOf(item);
+			typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+		}
+
+		public string[] Items(string combo)
+		{
+			var c = Get<ComboBox>(combo);
+			var items = new string[c.Items.Count];
+			c.Items.CopyTo(items, 0);
+			return items;
+		}
+
+		static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (Control d in All(c)) yield return d;
+			}
+		}
+
 		public string Report { get { return Get<TextBox>("REPORT").Text; } }
 		public string Status { get { return Get<TextBox>("RESPONSE_STATUS").Text; } }
 
