@@ -448,3 +448,410 @@ EXPORT int F_ConfigFileLoad(const char *path)
 	}
 	return T(r, "F_ConfigFileLoad(\"%s\")", path);
 }
+
+/* ---- Memories ---- */
+
+static int flash_size(const Device *m)
+{
+	return (int)(m->fe - m->fs + 1);
+}
+
+/* The offset of [addr, addr + size) in the flash, or -1 when it is not all inside. */
+static int in_flash(const Device *m, int addr, int size)
+{
+	unsigned a = (unsigned)addr;
+	return size >= 0 && a >= m->fs && a <= m->fe && size <= (int)(m->fe - a) + 1 ? (int)(a - m->fs) : -1;
+}
+
+static int target_open(Unit *u)
+{
+	if (!u->target_open) say(u, 0, "Target device is not open: call F_Open_Target_Device first.\r\n");
+	return u->target_open;
+}
+
+/* One step of an operation on byte i of target t's flash; 0 when the target fails there. */
+typedef int (*Step)(Unit *u, int t, int i);
+static int erase(Unit *u, int t, int i) { u->flash[t][i] = 0xFF; return 1; }
+static int blank(Unit *u, int t, int i) { return u->flash[t][i] == 0xFF; }
+static int program(Unit *u, int t, int i) { return (u->flash[t][i] &= S.src[i]) == S.src[i]; }
+static int verify(Unit *u, int t, int i) { return u->flash[t][i] == S.src[i]; }
+static int read_out(Unit *u, int t, int i) { u->gang[t][i] = u->flash[t][i]; return 1; }
+
+/* Runs a step over flash offsets [lo, hi) of the targets in mask, which drop out at their first
+   failure, and reports the outcome. An encapsulated function (op code > 0) goes in ten parts, with its
+   progress and a short pause after each. Returns the targets that passed. */
+static int run(Unit *u, const char *name, int op, Step f, int lo, int hi, int mask)
+{
+	int t, i, k, parts = op ? 10 : 1, fail[GANG];
+	unsigned fs = DB[u->dev].fs;
+	if (op) u->opcode = op;
+	for (t = 0; t < GANG; t++) fail[t] = -1;
+	for (k = 0; k < parts; k++) {
+		for (t = 0; t < GANG; t++)
+			for (i = lo + (hi - lo) * k / parts; mask >> t & 1 && i < lo + (hi - lo) * (k + 1) / parts; i++)
+				if (!f(u, t, i)) {
+					mask &= ~(1 << t);
+					fail[t] = i;
+				}
+		if (op) {
+			u->progress = (k + 1) * 100 / parts;
+			usleep(5000);
+		}
+	}
+	say(u, 1, "%s 0x%08X-0x%08X: targets 0x%02X passed.\r\n", name, fs + lo, fs + hi - 1, mask);
+	for (t = 0; t < GANG; t++)
+		if (fail[t] >= 0)
+			say(u, 1, "  target %d failed at 0x%08X.\r\n", t + 1, fs + fail[t]);
+	return mask;
+}
+
+/* Clears the code buffer; gives back err. */
+static int no_code(int err)
+{
+	memset(S.code, 0xFF, FLASH_MAX);
+	S.code_loaded = 0;
+	return err;
+}
+
+static int hex(const char *s, int digits)
+{
+	int v = 0;
+	for (; digits--; s++)
+		v = v * 16 + (isdigit((unsigned char)*s) ? *s - '0' : toupper((unsigned char)*s) - 'A' + 10);
+	return v;
+}
+
+/* Byte i (0-based) of a record's hex digits, after the first skip characters. */
+#define BYTE(s, skip, i) hex((s) + (skip) + 2 * (i), 2)
+
+static int put_code(unsigned addr, int b)
+{
+	int at = in_flash(dev(), (int)addr, 1);
+	if (at >= 0) S.code[at] = (unsigned char)b;
+	return at >= 0;
+}
+
+enum { CODE_OK = 1, NO_FILE = 535, BAD_NAME = 536, BAD_LINE = 537, OUTSIDE_FLASH = 538 };
+
+static int valid_hex(const char *s, int skip, int bytes)
+{
+	int i;
+	if ((int)strlen(s) < skip + 2 * bytes) return 0;
+	for (i = skip; i < skip + 2 * bytes; i++)
+		if (!isxdigit((unsigned char)s[i])) return 0;
+	return 1;
+}
+
+/* Intel HEX: records 00 data, 01 end, 02 segment and 04 linear base address. */
+static int intel_hex(const char *s, unsigned *base)
+{
+	int n, type, i, sum = 0;
+	unsigned addr;
+	if (*s != ':' || !valid_hex(s, 1, 5) || !valid_hex(s, 1, 5 + (n = BYTE(s, 1, 0)))) return BAD_LINE;
+	for (i = 0; i < n + 5; i++) sum += BYTE(s, 1, i);
+	if (sum & 0xFF) return BAD_LINE;
+	addr = (unsigned)hex(s + 3, 4);
+	type = BYTE(s, 1, 3);
+	if (type == 2) *base = (unsigned)hex(s + 9, 4) << 4;
+	if (type == 4) *base = (unsigned)hex(s + 9, 4) << 16;
+	for (i = 0; type == 0 && i < n; i++)
+		if (!put_code(*base + addr + i, BYTE(s, 9, i))) return OUTSIDE_FLASH;
+	return type == 1 ? 0 : CODE_OK;
+}
+
+/* Motorola S-record: S1, S2 and S3 carry data after a 2, 3 or 4 byte address. */
+static int s_record(const char *s)
+{
+	int n, i, sum = 0, alen;
+	unsigned addr = 0;
+	if (*s != 'S' || !valid_hex(s, 2, 1) || !valid_hex(s, 2, 1 + (n = BYTE(s, 2, 0)))) return BAD_LINE;
+	if (s[1] < '1' || s[1] > '3') return CODE_OK;
+	for (i = 0; i <= n; i++) sum += BYTE(s, 2, i);
+	if ((sum & 0xFF) != 0xFF) return BAD_LINE;
+	alen = s[1] - '0' + 1;
+	for (i = 0; i < alen; i++) addr = addr << 8 | (unsigned)BYTE(s, 4, i);
+	for (i = alen; i < n - 1; i++)
+		if (!put_code(addr + i - alen, BYTE(s, 4, i))) return OUTSIDE_FLASH;
+	return CODE_OK;
+}
+
+/* TI-txt: "@address" lines, then lines of hex bytes, "q" at the end. */
+static int ti_txt(char *s, unsigned *addr)
+{
+	char *tok, *end;
+	if (*s == '@') {
+		*addr = (unsigned)strtoul(s + 1, &end, 16);
+		return end > s + 1 && !*trim(end) ? CODE_OK : BAD_LINE;
+	}
+	if (tolower((unsigned char)*s) == 'q') return 0;
+	for (tok = strtok(s, " \t"); tok; tok = strtok(NULL, " \t")) {
+		if (strlen(tok) != 2 || !valid_hex(tok, 0, 1)) return BAD_LINE;
+		if (!put_code((*addr)++, hex(tok, 2))) return OUTSIDE_FLASH;
+	}
+	return CODE_OK;
+}
+
+static int read_code(const char *path)
+{
+	const char *ext = strrchr(path, '.');
+	char line[1100];
+	unsigned base = 0, addr = dev()->fs;
+	int c, r = CODE_OK;
+	FILE *f;
+	if (!ext || (strcasecmp(ext, ".hex") && strcasecmp(ext, ".s19") && strcasecmp(ext, ".s28") && strcasecmp(ext, ".s37")
+		&& strcasecmp(ext, ".srec") && strcasecmp(ext, ".txt") && strcasecmp(ext, ".bin")))
+		return no_code(BAD_NAME);
+	if (!(f = fopen(path, "rb"))) return no_code(NO_FILE);
+	no_code(0);
+	if (!strcasecmp(ext, ".bin"))
+		while (r == CODE_OK && (c = fgetc(f)) != EOF)
+			r = put_code(addr++, c) ? CODE_OK : OUTSIDE_FLASH;
+	else
+		while (r == CODE_OK && fgets(line, sizeof line, f)) {
+			if (!*trim(line)) continue;
+			r = !strcasecmp(ext, ".hex") ? intel_hex(line, &base) : !strcasecmp(ext, ".txt") ? ti_txt(line, &addr) : s_record(line);
+		}
+	fclose(f);
+	if (r != CODE_OK && r != 0) return no_code(r);
+	S.code_loaded = 1;
+	return CODE_OK;
+}
+
+EXPORT int F_ReadCodeFile(const char *path)
+{
+	int r = read_code(path);
+	Unit *u;
+	EACH(u) {
+		if (r == CODE_OK) say(u, 0, "Code file %s loaded.\r\n", path);
+		else say(u, 0, "Code file %s not loaded (error %d): %s.\r\n", path, r, r == NO_FILE ? "cannot be opened"
+			: r == BAD_NAME ? "unknown extension" : r == BAD_LINE ? "malformed line" : "data outside the flash");
+	}
+	return T(r, "F_ReadCodeFile(\"%s\")", path);
+}
+
+EXPORT int F_Open_Target_Device(void)
+{
+	Unit *u;
+	int r;
+	AND_EACH(r, u, (u->target_open = 1) * ACTIVE);
+	EACH(u) say(u, 0, "Targets 0x%02X opened: %s.\r\n", ACTIVE, DB[u->dev].key[3]);
+	return T(r, "F_Open_Target_Device()");
+}
+
+EXPORT int F_Close_Target_Device(void)
+{
+	Unit *u;
+	int r;
+	AND_EACH(r, u, (u->target_open = 0) + 1);
+	EACH(u) say(u, 0, "Targets closed.\r\n");
+	return T(r, "F_Close_Target_Device()");
+}
+
+EXPORT int F_Get_Active_Targets_Mask(void)
+{
+	return T(first() ? ACTIVE : 0, "F_Get_Active_Targets_Mask()");
+}
+
+EXPORT int F_Segment_Erase(int addr)
+{
+	Unit *u;
+	int r, at, sector;
+	AND_EACH(r, u, !target_open(u) ? 0 : (at = in_flash(&DB[u->dev], addr, 1)) < 0
+		? (say(u, 0, "Address 0x%08X is outside the flash.\r\n", addr), 0)
+		: (sector = (int)DB[u->dev].sector, say(u, 0, ""), run(u, "Segment erase", 0, erase, at - at % sector, at - at % sector + sector, ACTIVE)));
+	return T(r, "F_Segment_Erase(0x%X)", addr);
+}
+
+EXPORT int F_Sectors_Blank_Check(int start, int stop)
+{
+	Unit *u;
+	int r, at;
+	AND_EACH(r, u, !target_open(u) ? 0 : (at = in_flash(&DB[u->dev], start, stop - start + 1)) < 0
+		? (say(u, 0, "Range 0x%08X-0x%08X is outside the flash.\r\n", start, stop), 0)
+		: (say(u, 0, ""), run(u, "Blank check", 0, blank, at, at + stop - start + 1, ACTIVE)));
+	return T(r, "F_Sectors_Blank_Check(0x%X, 0x%X)", start, stop);
+}
+
+EXPORT int F_Put_Byte_to_Buffer(int addr, unsigned char b)
+{
+	int at = in_flash(dev(), addr, 1);
+	if (at >= 0) S.data[at] = b;
+	return T(at >= 0, "F_Put_Byte_to_Buffer(0x%X, 0x%02X)", addr, b);
+}
+
+EXPORT int F_Copy_Buffer_to_Flash(int start, int size)
+{
+	Unit *u;
+	int r, at;
+	S.src = S.data;
+	AND_EACH(r, u, !target_open(u) ? 0 : (at = in_flash(&DB[u->dev], start, size)) < 0
+		? (say(u, 0, "Block 0x%08X (%d bytes) is outside the flash.\r\n", start, size), 0)
+		: (say(u, 0, ""), run(u, "Flash write", 0, program, at, at + size, ACTIVE)));
+	return T(r, "F_Copy_Buffer_to_Flash(0x%X, %d)", start, size);
+}
+
+EXPORT int F_Copy_Flash_to_Gang_Buffer(int start, int size)
+{
+	Unit *u;
+	int r, at;
+	AND_EACH(r, u, !target_open(u) ? 0 : (at = in_flash(&DB[u->dev], start, size)) < 0
+		? (say(u, 0, "Block 0x%08X (%d bytes) is outside the flash.\r\n", start, size), 0)
+		: (say(u, 0, ""), run(u, "Flash read", 0, read_out, at, at + size, ACTIVE)));
+	return T(r, "F_Copy_Flash_to_Gang_Buffer(0x%X, %d)", start, size);
+}
+
+EXPORT int F_Get_Byte_from_Gang_Buffer(unsigned char target, int addr)
+{
+	Unit *u = first();
+	int at = u ? in_flash(&DB[u->dev], addr, 1) : -1;
+	return T(at >= 0 && target >= 1 && target <= GANG ? u->gang[target - 1][at] : 0,
+		"F_Get_Byte_from_Gang_Buffer(%d, 0x%X)", target, addr);
+}
+
+/* The offset of [addr, addr + size) in the RAM, or -1 when it is not all inside. */
+static int in_ram(Unit *u, int addr, int size)
+{
+	const Device *m = &DB[u->dev];
+	unsigned a = (unsigned)addr;
+	if (size >= 0 && a >= m->rs && a <= m->re && size <= (int)(m->re - a) + 1) return (int)(a - m->rs);
+	say(u, 0, "Block 0x%08X (%d bytes) is outside the RAM.\r\n", addr, size);
+	return -1;
+}
+
+EXPORT int F_Write_Bytes_Block_to_RAM(int addr, int size, const unsigned char *data)
+{
+	Unit *u;
+	int r, t, at, err = addr % 4 ? 543 : size % 4 ? 544 : 0;
+	if (err) {
+		EACH(u) say(u, 0, "RAM write 0x%08X (%d bytes): %s.\r\n", addr, size,
+			err == 543 ? "address not 32-bit word aligned" : "size not a multiple of four");
+		return T(err, "F_Write_Bytes_Block_to_RAM(0x%X, %d)", addr, size);
+	}
+	AND_EACH(r, u, !target_open(u) || in_ram(u, addr, size) < 0 ? 0
+		: (say(u, 0, "RAM write 0x%08X (%d bytes): targets 0x%02X.\r\n", addr, size, ACTIVE), ACTIVE));
+	if (r == ACTIVE) EACH(u)
+		for (t = 0, at = in_ram(u, addr, size); t < GANG; t++) memcpy(u->ram[t] + at, data, size);
+	return T(r, "F_Write_Bytes_Block_to_RAM(0x%X, %d)", addr, size);
+}
+
+EXPORT int F_Gang_Read_Bytes_Block(int addr, int size, unsigned char *out)
+{
+	Unit *u;
+	int r, i, t, at;
+	AND_EACH(r, u, !target_open(u) || in_ram(u, addr, size) < 0 ? 0
+		: (say(u, 0, "RAM read 0x%08X (%d bytes): targets 0x%02X.\r\n", addr, size, ACTIVE), ACTIVE));
+	if (r && (u = first()))
+		for (i = 0, at = in_ram(u, addr, size); i < size; i++)
+			for (t = 0; t < GANG; t++) out[i * GANG + t] = u->ram[t][at + i];
+	return T(r, "F_Gang_Read_Bytes_Block(0x%X, %d)", addr, size);
+}
+
+/* ---- Encapsulated functions: they connect by themselves and keep a progress for the form ---- */
+
+enum { VERIFY_ACCESS = 1, FLASH_ERASE, FLASH_BLANK_CHECK, FLASH_WRITE = 5, FLASH_VERIFY };
+
+static int whole(Unit *u, const char *name, int op, Step f, int mask)
+{
+	u->progress = 0;
+	return run(u, name, op, f, 0, flash_size(&DB[u->dev]), mask);
+}
+
+static int verify_access(Unit *u)
+{
+	say(u, 0, "");
+	return run(u, "Verify access", VERIFY_ACCESS, blank, 0, 0, ACTIVE);
+}
+
+static int memory_erase(Unit *u)
+{
+	say(u, 0, "");
+	return whole(u, "Flash erase", FLASH_ERASE, erase, ACTIVE);
+}
+
+static int memory_blank_check(Unit *u)
+{
+	say(u, 0, "");
+	return whole(u, "Flash blank check", FLASH_BLANK_CHECK, blank, ACTIVE);
+}
+
+static int memory_write(Unit *u)
+{
+	say(u, 0, "");
+	if (!S.code_loaded) {
+		say(u, 0, "Flash write: no code file loaded.\r\n");
+		return 0;
+	}
+	return whole(u, "Flash write", FLASH_WRITE, program, ACTIVE);
+}
+
+static int memory_verify(Unit *u)
+{
+	say(u, 0, "");
+	return whole(u, "Flash verify", FLASH_VERIFY, verify, ACTIVE);
+}
+
+static int auto_program(Unit *u)
+{
+	int m = memory_erase(u);
+	if (!S.code_loaded) {
+		say(u, 1, "Auto program: no code file loaded.\r\n");
+		return 0;
+	}
+	m = whole(u, "Flash blank check", FLASH_BLANK_CHECK, blank, m);
+	m = whole(u, "Flash write", FLASH_WRITE, program, m);
+	return whole(u, "Flash verify", FLASH_VERIFY, verify, m);
+}
+
+static int encapsulated(int (*f)(Unit *u))
+{
+	Unit *u;
+	int r;
+	S.src = S.code;
+	AND_EACH(r, u, f(u));
+	return S.result = r;
+}
+
+EXPORT int F_Verify_Access_to_MCU(void)
+{
+	return T(encapsulated(verify_access), "F_Verify_Access_to_MCU()");
+}
+
+EXPORT int F_Memory_Erase(int mode)
+{
+	return T(encapsulated(memory_erase), "F_Memory_Erase(%d)", mode);
+}
+
+EXPORT int F_Memory_Blank_Check(void)
+{
+	return T(encapsulated(memory_blank_check), "F_Memory_Blank_Check()");
+}
+
+EXPORT int F_Memory_Write(int mode)
+{
+	return T(encapsulated(memory_write), "F_Memory_Write(%d)", mode);
+}
+
+EXPORT int F_Memory_Verify(int mode)
+{
+	return T(encapsulated(memory_verify), "F_Memory_Verify(%d)", mode);
+}
+
+EXPORT int F_AutoProgram(int mode)
+{
+	return T(encapsulated(auto_program), "F_AutoProgram(%d)", mode);
+}
+
+EXPORT int F_Get_Targets_Result(void)
+{
+	return T(S.result, "F_Get_Targets_Result()");
+}
+
+EXPORT int F_GetProgressBar(unsigned char fpa)
+{
+	return T(fpa >= 1 && fpa <= MAX_FPA ? S.u[fpa].progress : 0, "F_GetProgressBar(%d)", fpa);
+}
+
+EXPORT int F_GetLastOpCode(unsigned char fpa)
+{
+	return T(fpa >= 1 && fpa <= MAX_FPA ? S.u[fpa].opcode : 0, "F_GetLastOpCode(%d)", fpa);
+}

@@ -17,6 +17,17 @@ namespace GANGPROX.Tests
 			Form.Show();
 		}
 
+		/// <summary>
+		/// After "Open One Instance and FPA" and "1. Initialization": unit 1 with the first device.
+		/// </summary>
+		public static FormDriver Initialized()
+		{
+			var d = new FormDriver();
+			d.Click("SINGLE_FPA_ASSIGNMENT");
+			d.Click("INITIALIZATION");
+			return d;
+		}
+
 		public T Get<T>(string name)
 		{
 			return (T)typeof(GANGPRO_PB_GUI).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);

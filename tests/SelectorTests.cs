@@ -19,14 +19,6 @@ namespace GANGPROX.Tests
 			return path;
 		}
 
-		static FormDriver Initialized()
-		{
-			var d = new FormDriver();
-			d.Click("SINGLE_FPA_ASSIGNMENT");
-			d.Click("INITIALIZATION");
-			return d;
-		}
-
 		static void ClickCheckBox(FormDriver d, string name)
 		{
 			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -100,7 +92,7 @@ namespace GANGPROX.Tests
 		[Fact]
 		public void InitializationFillsTheSelectorsFromTheDatabase()
 		{
-			using (var d = Initialized())
+			using (var d = FormDriver.Initialized())
 			{
 				Assert.Equal("0x1", d.Status);
 				Assert.StartsWith("FPA-1 (SN 20260001) initialized: STM32F030F4", d.Report);
@@ -136,7 +128,7 @@ namespace GANGPROX.Tests
 		[Fact]
 		public void ChoosingAnMcuRefillsTheListsBelowIt()
 		{
-			using (var d = Initialized())
+			using (var d = FormDriver.Initialized())
 			{
 				d.Pick("MCU_VENDOR", "NXP");
 				Assert.Equal(new[] { "LPC11xx" }, d.Items("MCU_FAMILY"));
@@ -163,7 +155,7 @@ namespace GANGPROX.Tests
 		[Fact]
 		public void SetupFileSelectsItsDeviceInterfaceAndPower()
 		{
-			using (var d = Initialized())
+			using (var d = FormDriver.Initialized())
 			{
 				string cfg = TempFile("good.cfg", "; bench setup\r\nMCU = STM32F103RB\r\n\r\nInterface = 0x21\r\nPowerFromFpaEn = 1\r\nVccFromFPAin_mV = 5000\r\n");
 				d.ClickAndChoose("SETUP_FILE", cfg);
@@ -191,7 +183,7 @@ namespace GANGPROX.Tests
 		[Fact]
 		public void PrintConfigListsEveryParameter()
 		{
-			using (var d = Initialized())
+			using (var d = FormDriver.Initialized())
 			{
 				d.Click("button2");
 				Assert.Contains("Interface=0x20, 0x10<=X<=0x22 (def=0x20)\r\n", d.Report);
@@ -204,7 +196,7 @@ namespace GANGPROX.Tests
 		[Fact]
 		public void PowerFollowsTheEnableBox()
 		{
-			using (var d = Initialized())
+			using (var d = FormDriver.Initialized())
 			{
 				d.Click("TARGET_POWER");
 				Assert.Equal("0x0", d.Status);
@@ -228,7 +220,7 @@ namespace GANGPROX.Tests
 		[Fact]
 		public void ResetResetsTheTargets()
 		{
-			using (var d = Initialized())
+			using (var d = FormDriver.Initialized())
 			{
 				d.Click("TARGET_RESET");
 				Assert.Equal("0x1", d.Status);
