@@ -91,6 +91,12 @@ namespace GANGPROX.Tests
 				d.ClickAndChoose("CODE_FILE", Write("code.cfg", "; not code\n"));
 				Assert.Equal("Open File Name Error.", d.Get<TextBox>("CODE_FILE_PRINT").Text);
 				Assert.Equal("0x218", d.Status);
+				string link = Path.Combine(Path.GetTempPath(), "nowhere.hex");
+				File.Delete(link);
+				System.Diagnostics.Process.Start("ln", "-s /nonexistent/code.hex " + link).WaitForExit();
+				d.ClickAndChoose("CODE_FILE", link);
+				Assert.Equal("Open File Error.", d.Get<TextBox>("CODE_FILE_PRINT").Text);
+				Assert.Equal("0x217", d.Status);
 
 				string[] bad =
 				{

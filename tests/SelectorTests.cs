@@ -177,6 +177,14 @@ namespace GANGPROX.Tests
 					Assert.Equal("STM32F103RB", d.Get<ComboBox>("MCU_LIST").Text);
 					Assert.Equal("SWD - medium", d.Get<ComboBox>("INTERFACE").Text);
 				}
+
+				// A file that cannot be opened: a link to nowhere, which the dialog accepts.
+				string link = Path.Combine(Path.GetTempPath(), "nowhere.cfg");
+				File.Delete(link);
+				System.Diagnostics.Process.Start("ln", "-s /nonexistent/setup.cfg " + link).WaitForExit();
+				d.ClickAndChoose("SETUP_FILE", link);
+				Assert.Equal("Open File Error.", d.Get<TextBox>("SETUP_FILE_PRINT").Text);
+				Assert.Equal("STM32F103RB", d.Get<ComboBox>("MCU_LIST").Text);
 			}
 		}
 
