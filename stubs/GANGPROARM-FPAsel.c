@@ -136,8 +136,9 @@ static void init_unit(Unit *u)
 
 static void open_unit(int n, int sn)
 {
-	Unit *u = &S.u[n];
-	if (n < 1 || n > MAX_FPA || u->open) return;
+	Unit *u;
+	if (n < 1 || n > MAX_FPA || S.u[n].open) return;
+	u = &S.u[n];
 	u->open = 1;
 	u->sn = sn;
 	u->dev = -1;
