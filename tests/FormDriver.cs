@@ -28,6 +28,24 @@ namespace GANGPROX.Tests
 			return d;
 		}
 
+		public static string TempFile(string name, string text)
+		{
+			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
+			System.IO.File.WriteAllText(path, text);
+			return path;
+		}
+
+		/// <summary>
+		/// A file that cannot be opened: a link to nowhere, which the file dialog accepts.
+		/// </summary>
+		public static string Unopenable(string name)
+		{
+			string link = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
+			System.IO.File.Delete(link);
+			System.Diagnostics.Process.Start("ln", "-s /nonexistent/" + name + " " + link).WaitForExit();
+			return link;
+		}
+
 		public T Get<T>(string name)
 		{
 			return (T)typeof(GANGPRO_PB_GUI).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);

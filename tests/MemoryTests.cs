@@ -35,20 +35,13 @@ namespace GANGPROX.Tests
 			return "S00600004844521B\nS3" + Hex(record) + Hex(~record.Sum() & 0xFF) + "\nS70508000000F2\n";
 		}
 
-		static string Write(string name, string text)
-		{
-			string path = Path.Combine(Path.GetTempPath(), name);
-			File.WriteAllText(path, text);
-			return path;
-		}
-
 		static string CodeFile(string extension)
 		{
 			switch (extension)
 			{
-				case ".hex": return Write("code.hex", IntelHex());
-				case ".s37": return Write("code.s37", SRecord());
-				case ".txt": return Write("code.txt", "@08000100\n" + string.Join(" ", Code.Select(b => b.ToString("X2"))) + "\nq\n");
+				case ".hex": return FormDriver.TempFile("code.hex", IntelHex());
+				case ".s37": return FormDriver.TempFile("code.s37", SRecord());
+				case ".txt": return FormDriver.TempFile("code.txt", "@08000100\n" + string.Join(" ", Code.Select(b => b.ToString("X2"))) + "\nq\n");
 				default:
 					string path = Path.Combine(Path.GetTempPath(), "code.bin");
 					File.WriteAllBytes(path, Enumerable.Repeat((byte)0xFF, 0x100).Concat(Code).ToArray());
@@ -88,13 +81,10 @@ namespace GANGPROX.Tests
 		{
 			using (var d = FormDriver.Initialized())
 			{
-				d.ClickAndChoose("CODE_FILE", Write("code.cfg", "; not code\n"));
+				d.ClickAndChoose("CODE_FILE", FormDriver.TempFile("code.cfg", "; not code\n"));
 				Assert.Equal("Open File Name Error.", d.Get<TextBox>("CODE_FILE_PRINT").Text);
 				Assert.Equal("0x218", d.Status);
-				string link = Path.Combine(Path.GetTempPath(), "nowhere.hex");
-				File.Delete(link);
-				System.Diagnostics.Process.Start("ln", "-s /nonexistent/code.hex " + link).WaitForExit();
-				d.ClickAndChoose("CODE_FILE", link);
+				d.ClickAndChoose("CODE_FILE", FormDriver.Unopenable("nowhere.hex"));
 				Assert.Equal("Open File Error.", d.Get<TextBox>("CODE_FILE_PRINT").Text);
 				Assert.Equal("0x217", d.Status);
 
@@ -109,7 +99,7 @@ namespace GANGPROX.Tests
 				foreach (string text in bad)
 				{
 					d.ClickAndChoose("CODE_FILE", CodeFile(".s37"));
-					string path = Write(text.StartsWith(":") ? "bad.hex" : text.StartsWith("@") ? "bad.txt" : "bad.s37", text);
+					string path = FormDriver.TempFile(text.StartsWith(":") ? "bad.hex" : text.StartsWith("@") ? "bad.txt" : "bad.s37", text);
 					d.ClickAndChoose("CODE_FILE", path);
 					Assert.Equal("", d.Get<TextBox>("CODE_FILE_PRINT").Text);
 					Assert.Contains("not loaded", d.Report);

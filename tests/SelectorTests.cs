@@ -12,13 +12,6 @@ namespace GANGPROX.Tests
 	{
 		static readonly string ShippedIni = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FPAs-setup.ini");
 
-		static string TempFile(string name, string text)
-		{
-			string path = Path.Combine(Path.GetTempPath(), name);
-			File.WriteAllText(path, text);
-			return path;
-		}
-
 		static void ClickCheckBox(FormDriver d, string name)
 		{
 			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -115,7 +108,7 @@ namespace GANGPROX.Tests
 		{
 			using (var d = new FormDriver())
 			{
-				d.ClickAndChoose("FPA_ASSIGNMENT", TempFile("FPAs-none.ini", "; no unit\r\n"));
+				d.ClickAndChoose("FPA_ASSIGNMENT", FormDriver.TempFile("FPAs-none.ini", "; no unit\r\n"));
 				Assert.Equal("0x0", d.Status);
 				Assert.Equal("1:", d.Get<RadioButton>("FPA_1").Text);
 				d.Click("FPA_SN");
@@ -157,7 +150,7 @@ namespace GANGPROX.Tests
 		{
 			using (var d = FormDriver.Initialized())
 			{
-				string cfg = TempFile("good.cfg", "; bench setup\r\nMCU = STM32F103RB\r\n\r\nInterface = 0x21\r\nPowerFromFpaEn = 1\r\nVccFromFPAin_mV = 5000\r\n");
+				string cfg = FormDriver.TempFile("good.cfg", "; bench setup\r\nMCU = STM32F103RB\r\n\r\nInterface = 0x21\r\nPowerFromFpaEn = 1\r\nVccFromFPAin_mV = 5000\r\n");
 				d.ClickAndChoose("SETUP_FILE", cfg);
 				Assert.Equal(cfg, d.Get<TextBox>("SETUP_FILE_PRINT").Text);
 				Assert.Equal("ST", d.Get<ComboBox>("MCU_VENDOR").Text);
@@ -172,17 +165,13 @@ namespace GANGPROX.Tests
 
 				foreach (string bad in new[] { "MCU = STM32F030F4\r\nBogus = 1\r\n", "MCU = NoSuchMCU\r\n", "MCU STM32F030F4\r\n", "Interface = fast\r\n" })
 				{
-					d.ClickAndChoose("SETUP_FILE", TempFile("bad.cfg", bad));
+					d.ClickAndChoose("SETUP_FILE", FormDriver.TempFile("bad.cfg", bad));
 					Assert.Equal("Malformed Configuration File Error.", d.Get<TextBox>("SETUP_FILE_PRINT").Text);
 					Assert.Equal("STM32F103RB", d.Get<ComboBox>("MCU_LIST").Text);
 					Assert.Equal("SWD - medium", d.Get<ComboBox>("INTERFACE").Text);
 				}
 
-				// A file that cannot be opened: a link to nowhere, which the dialog accepts.
-				string link = Path.Combine(Path.GetTempPath(), "nowhere.cfg");
-				File.Delete(link);
-				System.Diagnostics.Process.Start("ln", "-s /nonexistent/setup.cfg " + link).WaitForExit();
-				d.ClickAndChoose("SETUP_FILE", link);
+				d.ClickAndChoose("SETUP_FILE", FormDriver.Unopenable("nowhere.cfg"));
 				Assert.Equal("Open File Error.", d.Get<TextBox>("SETUP_FILE_PRINT").Text);
 				Assert.Equal("STM32F103RB", d.Get<ComboBox>("MCU_LIST").Text);
 			}
