@@ -505,8 +505,6 @@ namespace GANGPROX
 			pi.Arguments = String.Format("C-Sharp Console application");
 			pi.CreateNoWindow = false;
 			p.Start();
-			// The form waits here until the program that opened the ini file exits.
-			p.WaitForExit();
 		}
 
 		private void Init_MCU_Vendor_ComboBox()
