@@ -183,6 +183,7 @@ namespace GANGPROX.Tests
 				Assert.Equal("Read from RAM - address 0x20000000\r\n" + string.Concat(Enumerable.Repeat(block, 6)) + "\r\n", rows);
 
 				d.Click("TARGET_RESET");
+				Assert.Equal("0x1", d.Status);
 				d.Click("READ_RAM_BLOCK");
 				Assert.DoesNotContain("30 31", d.Report);
 				Assert.Contains(string.Concat(Enumerable.Repeat("00 ", 16)), d.Report);

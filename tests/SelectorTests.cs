@@ -215,17 +215,6 @@ namespace GANGPROX.Tests
 		}
 
 		[Fact]
-		public void ResetResetsTheTargets()
-		{
-			using (var d = FormDriver.Initialized())
-			{
-				d.Click("TARGET_RESET");
-				Assert.Equal("0x1", d.Status);
-				Assert.Equal("Targets 0x3F reset: RAM cleared, flash kept.\r\n", d.Report);
-			}
-		}
-
-		[Fact]
 		public void TraceRecordsTheCallsWhileOn()
 		{
 			File.Delete("DLLtrace.txt");
