@@ -918,8 +918,8 @@ namespace GANGPROX
 				str = System.String.Format("  (F_Copy_Buffer_to_Flash( addr, {0:d} )\r\n", 32);
 				Disp_message (str);
 				str = "";
-				int j,i;
-				for (i = 0, j = 0; i < 32; i++, j++)
+				int i;
+				for (i = 0; i < 32; i++)
 				{
 					// A line break is emitted every 16 bytes, including before the first one, so
 					// 32 bytes print as two rows.
@@ -928,7 +928,6 @@ namespace GANGPROX
 						str += "\r\n";
 						Disp_message (str);
 						str = "";
-						j = 0;
 					}
 					str += String.Format("{0:x2} ", (byte)(0x10 + i));
 				}
@@ -983,7 +982,7 @@ namespace GANGPROX
 		unsafe private void WRITE_RAM_BLOCK_Click(object sender, System.EventArgs e)
 		{
 			string str = "";
-			int i, j, a;
+			int i, a;
 			byte[] b = new byte[64];
 			// The DLL takes a raw byte pointer, so the data is copied to unmanaged memory. It is
 			// freed in finally even if the call throws.
@@ -1011,16 +1010,15 @@ namespace GANGPROX
 				str = String.Format("  (F_Write_Bytes_Block_to_RAM( 0x{0:x8}, {1:d}, data )\r\n", a, 64);
 				Disp_message (str);
 				str = "";
-				for (i = 0, j = 0; i < 64; i++, j++)
+				for (i = 0; i < 64; i++)
 				{
 					if ((i % 16) == 0)
 					{
 						str += "\r\n";
 						Disp_message (str);
 						str = "";
-						j = 0;
 					}
-					str += String.Format("{0:x2} ", (byte)b[i]);
+					str += String.Format("{0:x2} ", b[i]);
 				}
 				str += "\r\n";
 				Disp_message (str);
@@ -1081,14 +1079,13 @@ namespace GANGPROX
 				str = "";
 				for (dev = 0; dev < GANG_SIZE; dev++)
 				{
-					for (i = 0, j = 0; i < 64; i++, j++)
+					for (i = 0; i < 64; i++)
 					{
 						if ((i % 16) == 0)
 						{
 							str += "\r\n";
 							Disp_message (str);
 							str = "";
-							j = 0;
 						}
 						str += String.Format("{0:x2} ", b[i, dev]);
 					}
@@ -1327,7 +1324,7 @@ namespace GANGPROX
 			Close();
 		}
 
-		unsafe protected override void Dispose(bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
