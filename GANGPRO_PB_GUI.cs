@@ -296,7 +296,7 @@ namespace GANGPROX
 
 		private void DispButtons()
 		{
-			PWR_EN.Checked = 1 == GANGPROX_API.F_Get_Config_Value_By_Name("PowerFromFpaEn", 1);
+			PWR_EN.Checked = TRUE == GANGPROX_API.F_Get_Config_Value_By_Name("PowerFromFpaEn", 1);
 			Get_CommSpeedOption();
 		}
 
@@ -598,10 +598,10 @@ namespace GANGPROX
 		{
 			// The result of F_Use_Config_INI is overwritten. Only the F_Initialization status is
 			// shown.
-			response = GANGPROX_API.F_Use_Config_INI(0);
+			response = GANGPROX_API.F_Use_Config_INI(FALSE);
 			response = GANGPROX_API.F_Initialization();
 			DispStatus( response );
-			PWR_EN.Checked = 1 == GANGPROX_API.F_Get_Config_Value_By_Name("PowerFromFpaEn", 1);
+			PWR_EN.Checked = TRUE == GANGPROX_API.F_Get_Config_Value_By_Name("PowerFromFpaEn", 1);
 			// 3000 mV, that is 3.0 V supplied to the targets from the FPA.
 			GANGPROX_API.F_Set_Config_Value_By_Name("VccFromFPAin_mV", 3000);
 			Disp_report_message();
@@ -792,23 +792,23 @@ namespace GANGPROX
 		private void PWR_EN_Click(object sender, System.EventArgs e)
 		{
 			if (PWR_EN.Checked)
-				GANGPROX_API.F_Set_Config_Value_By_Name("PowerFromFpaEn", 1);
+				GANGPROX_API.F_Set_Config_Value_By_Name("PowerFromFpaEn", TRUE);
 			else
-				GANGPROX_API.F_Set_Config_Value_By_Name("PowerFromFpaEn", 0);
+				GANGPROX_API.F_Set_Config_Value_By_Name("PowerFromFpaEn", FALSE);
 			response = (int)GANGPROX_API.F_Get_Config_Value_By_Name("PowerFromFpaEn", 1);
 			DispStatus( response );
 		}
 
 		private void TARGET_POWER_Click(object sender, System.EventArgs e)
 		{
-			response = GANGPROX_API.F_Power_Target(1);
+			response = GANGPROX_API.F_Power_Target(TRUE);
 			DispStatus( response );
 			Disp_report_message();
 		}
 
 		private void TARGET_POWER2_Click(object sender, System.EventArgs e)
 		{
-			response = GANGPROX_API.F_Power_Target(0);
+			response = GANGPROX_API.F_Power_Target(FALSE);
 			DispStatus( response );
 			Disp_report_message();
 		}
