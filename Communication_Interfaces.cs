@@ -16,7 +16,7 @@ namespace GANGPROX
 		}
 	}
 
-	public static class All_Communication_Intefaces
+	public static class All_Communication_Interfaces
 	{
 		public static Communication_Interface[] list =
 		{
@@ -35,6 +35,6 @@ namespace GANGPROX
 	/// </summary>
 	public static class SelectedMCU_Communication_Interfaces
 	{
-		public static Communication_Interface[] list = new Communication_Interface[All_Communication_Intefaces.list.Length];
+		public static Communication_Interface[] list = new Communication_Interface[All_Communication_Interfaces.list.Length];
 	}
 }

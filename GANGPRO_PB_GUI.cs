@@ -399,36 +399,36 @@ namespace GANGPROX
 			}
 
 			j = 0;
-			size = All_Communication_Intefaces.list.GetLength(0);
+			size = All_Communication_Interfaces.list.GetLength(0);
 			mu_communication_bit_mask = mcu.x.CommInterface;
 
 			for (i = 0; i < size; i++)
 			{
 				// Check if Communication Interface is valid
-				if (All_Communication_Intefaces.list[i].type ==
-					(mu_communication_bit_mask & All_Communication_Intefaces.list[i].type | 2))
+				if (All_Communication_Interfaces.list[i].type ==
+					(mu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 2))
 				{
 					// Entries are packed from index 0 in the same order as the combo items. A
 					// combo SelectedIndex can therefore be used directly as an index into this
 					// list.
-					SelectedMCU_Communication_Interfaces.list[j].type = All_Communication_Intefaces.list[i].type;
-					SelectedMCU_Communication_Interfaces.list[j].name = All_Communication_Intefaces.list[i].name;
+					SelectedMCU_Communication_Interfaces.list[j].type = All_Communication_Interfaces.list[i].type;
+					SelectedMCU_Communication_Interfaces.list[j].name = All_Communication_Interfaces.list[i].name;
 					INTERFACE.Items.Add(SelectedMCU_Communication_Interfaces.list[j].name);
 					j++;
 				}
-				else if (All_Communication_Intefaces.list[i].type ==
-					(mu_communication_bit_mask & All_Communication_Intefaces.list[i].type | 1))
+				else if (All_Communication_Interfaces.list[i].type ==
+					(mu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 1))
 				{
-					SelectedMCU_Communication_Interfaces.list[j].type = All_Communication_Intefaces.list[i].type;
-					SelectedMCU_Communication_Interfaces.list[j].name = All_Communication_Intefaces.list[i].name;
+					SelectedMCU_Communication_Interfaces.list[j].type = All_Communication_Interfaces.list[i].type;
+					SelectedMCU_Communication_Interfaces.list[j].name = All_Communication_Interfaces.list[i].name;
 					INTERFACE.Items.Add(SelectedMCU_Communication_Interfaces.list[j].name);
 					j++;
 				}
-				else if (All_Communication_Intefaces.list[i].type ==
-					(mu_communication_bit_mask & All_Communication_Intefaces.list[i].type | 0))
+				else if (All_Communication_Interfaces.list[i].type ==
+					(mu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 0))
 				{
-					SelectedMCU_Communication_Interfaces.list[j].type = All_Communication_Intefaces.list[i].type;
-					SelectedMCU_Communication_Interfaces.list[j].name = All_Communication_Intefaces.list[i].name;
+					SelectedMCU_Communication_Interfaces.list[j].type = All_Communication_Interfaces.list[i].type;
+					SelectedMCU_Communication_Interfaces.list[j].name = All_Communication_Interfaces.list[i].name;
 					INTERFACE.Items.Add(SelectedMCU_Communication_Interfaces.list[j].name);
 					j++;
 				}
