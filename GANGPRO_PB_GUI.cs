@@ -384,7 +384,7 @@ namespace GANGPROX
 		{
 			int j;
 			int i, size;
-			int mu_communication_bit_mask;
+			int mcu_communication_bit_mask;
 
 			Get_MCU_Info();
 			INTERFACE.Items.Clear();
@@ -400,13 +400,13 @@ namespace GANGPROX
 
 			j = 0;
 			size = All_Communication_Interfaces.list.GetLength(0);
-			mu_communication_bit_mask = mcu.x.CommInterface;
+			mcu_communication_bit_mask = mcu.x.CommInterface;
 
 			for (i = 0; i < size; i++)
 			{
 				// Check if Communication Interface is valid
 				if (All_Communication_Interfaces.list[i].type ==
-					(mu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 2))
+					(mcu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 2))
 				{
 					// Entries are packed from index 0 in the same order as the combo items. A
 					// combo SelectedIndex can therefore be used directly as an index into this
@@ -417,7 +417,7 @@ namespace GANGPROX
 					j++;
 				}
 				else if (All_Communication_Interfaces.list[i].type ==
-					(mu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 1))
+					(mcu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 1))
 				{
 					SelectedMCU_Communication_Interfaces.list[j].type = All_Communication_Interfaces.list[i].type;
 					SelectedMCU_Communication_Interfaces.list[j].name = All_Communication_Interfaces.list[i].name;
@@ -425,7 +425,7 @@ namespace GANGPROX
 					j++;
 				}
 				else if (All_Communication_Interfaces.list[i].type ==
-					(mu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 0))
+					(mcu_communication_bit_mask & All_Communication_Interfaces.list[i].type | 0))
 				{
 					SelectedMCU_Communication_Interfaces.list[j].type = All_Communication_Interfaces.list[i].type;
 					SelectedMCU_Communication_Interfaces.list[j].name = All_Communication_Interfaces.list[i].name;
