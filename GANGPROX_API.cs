@@ -264,8 +264,8 @@ namespace GANGPROX
 		public extern static int F_Gang_Read_Word32(byte target_no, int addr);
 
 		/// <summary>
-		/// Native code writes size bytes through data, so the pinned destination must hold at least
-		/// size bytes.
+		/// Native code writes size bytes for each of the six targets through data, interleaved by
+		/// byte, so the pinned destination must hold at least size * 6 bytes.
 		/// </summary>
 		[DllImport(SEL_DLL, CallingConvention = CallingConvention.Cdecl)]
 		public unsafe extern static int F_Gang_Read_Bytes_Block(int addr, int size, byte* data);
